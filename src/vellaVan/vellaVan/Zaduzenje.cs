@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Data;
 using System.Data.SqlClient;
 using System.Diagnostics;
@@ -16,8 +17,8 @@ namespace vellaVan
         private int CM;
         private int BZ;
         
-        SqlConnection kon = new SqlConnection("user id=sa;password=YOUR_PASSWORD;server=192.168.0.11;Trusted_Connection=no;database=BAZA; " + "connection timeout=10;");
-        SqlConnection konb = new SqlConnection("user id=sa;password=YOUR_PASSWORD;server=192.168.0.11;Trusted_Connection=no;database=BONOVI; " + "connection timeout=10;");
+        SqlConnection kon = new SqlConnection(ConfigurationManager.ConnectionStrings["BAZA"].ConnectionString);
+        SqlConnection konb = new SqlConnection(ConfigurationManager.ConnectionStrings["BONOVI"].ConnectionString);
 
         public Zaduzenje(string Operater, int CM, int BZ)
         {

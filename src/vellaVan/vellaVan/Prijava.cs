@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
@@ -8,7 +9,7 @@ namespace vellaVan
 {
     public partial class Prijava : Form
     {
-        SqlConnection kon = new SqlConnection("user id=sa;password=YOUR_PASSWORD;server=192.168.0.11;Trusted_Connection=no;database=BAZA; connection timeout=10;");
+        SqlConnection kon = new SqlConnection(ConfigurationManager.ConnectionStrings["BAZA"].ConnectionString);
         
         public Prijava()
         {
