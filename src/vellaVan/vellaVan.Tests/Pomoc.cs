@@ -5,7 +5,6 @@ using System.Data.SqlClient;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -23,12 +22,8 @@ namespace vellaVan.Tests
 
         public Posluzitelj()
         {
-            proces = Process.Start(new ProcessStartInfo("dotnet", "\"" + Path.Combine(Korijen, "stubs/SqlServer/bin/Debug/net10.0/SqlServer.dll") + "\" \"" + Path.Combine(Korijen, "src/vellaVan/vellaVan.sql") + "\"") { UseShellExecute = false });
-            for (int i = 0; ; i++)
-            {
-                try { new TcpClient("127.0.0.1", 1433).Close(); return; }
-                catch (SocketException) when (i < 100 && !proces.HasExited) { Thread.Sleep(200); }
-            }
+            proces = Process.Start(new ProcessStartInfo("dotnet", "\"" + Path.Combine(Korijen, "stubs/SqlServer/bin/Debug/net10.0/SqlServer.dll") + "\" \"" + Path.Combine(Korijen, "src/vellaVan/vellaVan.sql") + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
+            if (proces.StandardOutput.ReadLine() == null) throw new InvalidOperationException("The SQL Server stand-in did not start: is port 1433 taken?");
         }
 
         public void Dispose() { proces.Kill(); }
@@ -52,7 +47,7 @@ namespace vellaVan.Tests
                 {
                     poruke.Add((string)Polje(box, "msgbox_text"));
                     var odgovor = poruke.Count <= odgovori.Length ? odgovori[poruke.Count - 1] : DialogResult.OK;
-                    ((Button[])Polje(box, "buttons")).First(b => b != null && b.DialogResult == odgovor).PerformClick();
+                    ((Button[])Polje(box, "buttons")).First(b => b != null && b.Text == odgovor.ToString()).PerformClick();
                 }
             };
             timer.Start();
