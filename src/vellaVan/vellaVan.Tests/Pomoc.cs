@@ -70,6 +70,15 @@ namespace vellaVan.Tests
             Pumpaj();
         }
 
+        // A click (or double-click) on a row of a grid, through the grid's own mouse events.
+        public static void Klik(DataGridView tablica, int red, int klikova = 1)
+        {
+            tablica.CurrentCell = tablica.Rows[red].Cells[1];
+            var dogadaj = new DataGridViewCellMouseEventArgs(1, red, 0, 0, new MouseEventArgs(MouseButtons.Left, klikova, 0, 0, 0));
+            typeof(DataGridView).GetMethod(klikova == 2 ? "OnCellMouseDoubleClick" : "OnCellMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tablica, new object[] { dogadaj });
+            Pumpaj();
+        }
+
         public static T Kontrola<T>(Control forma, string ime) where T : Control => (T)forma.Controls.Find(ime, true).Single();
 
         public static object Polje(object o, string ime) =>

@@ -369,7 +369,8 @@ namespace vellaVan
 
                     // Excuta renderovanja i pisanja PDF fajla
                     Document doc = new Document(PageSize.A4, 30, 30, 30, 30);
-                    PdfWriter PdfRenderer = PdfWriter.GetInstance(doc, new FileStream(".\\PrijemnicaKalkulacija.pdf", FileMode.Create));
+                    FileStream PdfDatoteka = new FileStream(".\\PrijemnicaKalkulacija.pdf", FileMode.Create);
+                    PdfWriter PdfRenderer = PdfWriter.GetInstance(doc, PdfDatoteka);
                     Font Font20 = new Font(BaseFont.CreateFont(Environment.GetEnvironmentVariable("WINDIR") + @"\FONTS\arial.ttf", BaseFont.IDENTITY_H, BaseFont.NOT_EMBEDDED), 20);
                     Font Font20bold = new Font(BaseFont.CreateFont(Environment.GetEnvironmentVariable("WINDIR") + @"\FONTS\arialbd.ttf", BaseFont.IDENTITY_H, BaseFont.NOT_EMBEDDED), 20);
                     Font Font18 = new Font(BaseFont.CreateFont(Environment.GetEnvironmentVariable("WINDIR") + @"\FONTS\arial.ttf", BaseFont.IDENTITY_H, BaseFont.NOT_EMBEDDED), 18);
@@ -590,6 +591,7 @@ namespace vellaVan
                     doc.Add(new Paragraph("                                                                                                                                                                  P o t p i s" + Environment.NewLine + "", Font10));
 
                     doc.Close();
+                    PdfDatoteka.Close();
 
                     byte[] bytes = File.ReadAllBytes(".\\PrijemnicaKalkulacija.pdf");
                     using (MemoryStream stream = new MemoryStream())
