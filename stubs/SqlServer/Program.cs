@@ -122,22 +122,12 @@ static class Tds
         } while (offset < data.Length);
     }
 
-    static object Value(BinaryReader r)
+    static object Value(BinaryReader r) // NVARCHAR: the statement and the program's parameters
     {
-        byte type = r.ReadByte();
-        switch (type)
-        {
-            case 0xE7: case 0xEF: // NVARCHAR, NCHAR
-                r.ReadUInt16(); r.ReadBytes(5);
-                int n = r.ReadUInt16();
-                return n == 0xFFFF ? null : Encoding.Unicode.GetString(r.ReadBytes(n));
-            case 0x26: // INTN
-                r.ReadByte();
-                n = r.ReadByte();
-                return n == 0 ? null : n == 8 ? r.ReadInt64() : n == 4 ? r.ReadInt32() : n == 2 ? r.ReadInt16() : r.ReadByte();
-            default:
-                throw new NotSupportedException("parameter type 0x" + type.ToString("X2"));
-        }
+        if (r.ReadByte() != 0xE7) throw new NotSupportedException("parameter type");
+        r.ReadUInt16(); r.ReadBytes(5);
+        int n = r.ReadUInt16();
+        return n == 0xFFFF ? null : Encoding.Unicode.GetString(r.ReadBytes(n));
     }
 
     static void Results(BinaryWriter w, List<Result> results, byte done)
@@ -162,7 +152,6 @@ static class Tds
                         case "bit": w.Write((byte)0x68); w.Write((byte)1); break;
                         case "money": w.Write((byte)0x6E); w.Write((byte)8); break;
                         case "datetime": w.Write((byte)0x6F); w.Write((byte)8); break;
-                        case "float": w.Write((byte)0x6D); w.Write((byte)8); break;
                         default: w.Write((byte)0xE7); w.Write((ushort)8000); w.Write(Collation); break;
                     }
                     BVarchar(w, c.Name);
@@ -189,7 +178,6 @@ static class Tds
         {
             case "int": w.Write((byte)4); w.Write(Convert.ToInt32(v, inv)); break;
             case "bit": w.Write((byte)1); w.Write((byte)(Convert.ToInt64(v, inv) != 0 ? 1 : 0)); break;
-            case "float": w.Write((byte)8); w.Write(Convert.ToDouble(v, inv)); break;
             case "money":
                 long m = (long)(Convert.ToDecimal(v, inv) * 10000);
                 w.Write((byte)8); w.Write((int)(m >> 32)); w.Write((uint)m);

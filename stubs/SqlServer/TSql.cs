@@ -140,9 +140,9 @@ public class TSql
             {
                 "int" or "bit" or "money" or "nvarchar" => type,
                 "smalldatetime" or "datetime" => "datetime",
-                _ => values.Any(v => v is string) ? "nvarchar" : values.Any(v => v is double) ? "float" : values.Any(v => v is long) ? "int" : "nvarchar",
+                _ => values.Any(v => v is long) && values.All(v => v is long || v is DBNull) ? "int" : "nvarchar",
             };
-            result.Columns.Add(new Column(reader.GetName(i).StartsWith("@") ? "" : reader.GetName(i), type));
+            result.Columns.Add(new Column(reader.GetName(i), type));
         }
         result.Count = result.Rows.Count;
         return result;
