@@ -78,6 +78,13 @@ static class Tds
                         w.Write((byte)0x79); w.Write(0);
                         Done(w, 0xFE, 0, 0);
                         break;
+                    case 0x0E: // Transaction manager request: ALL_HEADERS, then TM_BEGIN_XACT (5), TM_COMMIT_XACT (7) or TM_ROLLBACK_XACT (8)
+                        int zahtjev = BitConverter.ToUInt16(data, BitConverter.ToInt32(data, 0));
+                        tsql.Transaction(sesija, zahtjev == 5 ? "BEGIN" : zahtjev == 7 ? "COMMIT" : "ROLLBACK");
+                        // ENVCHANGE 8 (begin) gives the 8-byte descriptor as the new value; 9 (commit) and 10 (rollback) as the old one
+                        Token(w, 0xE3, b => { b.Write((byte)(zahtjev == 5 ? 8 : zahtjev == 7 ? 9 : 10)); if (zahtjev != 5) b.Write((byte)0); b.Write((byte)8); b.Write(1L); if (zahtjev == 5) b.Write((byte)0); });
+                        Done(w, 0xFD, 0, 0);
+                        break;
                     case 0x06: // ATTENTION
                         Done(w, 0xFD, 0x20, 0);
                         break;
@@ -89,7 +96,11 @@ static class Tds
         }
         catch (EndOfStreamException) { }
         catch (IOException) { }
-        finally { client.Close(); }
+        finally
+        {
+            if (sesija.Transakcija) tsql.Transaction(sesija, "ROLLBACK");
+            client.Close();
+        }
     }
 
     static (int, byte[]) Read(Stream stream)

@@ -1,7 +1,8 @@
 // Stand-in for Microsoft SQL Server: runs the T-SQL that vellaVan sends on SQLite (Microsoft.Data.Sqlite),
 // one in-memory SQLite database per SQL Server database. It understands that T-SQL and no more:
 // batches of statements with no separator, declare, select @v = ..., if exists(...) ... else ...,
-// insert, update, delete, select, and for the schema script CREATE DATABASE, USE, CREATE TABLE and GO.
+// insert, update, delete, select, transactions (begun, committed, rolled back through TDS), and for the
+// schema script CREATE DATABASE, USE, CREATE TABLE and GO.
 using System.Globalization;
 using System.Text.RegularExpressions;
 using Microsoft.Data.Sqlite;
@@ -10,6 +11,7 @@ public class Sesija
 {
     public string Baza;
     public Dictionary<string, object> Varijable = new();
+    public bool Transakcija;
 }
 
 public record Column(string Name, string Type);
@@ -55,6 +57,19 @@ public class TSql
             }
             return results;
         }
+    }
+
+    // BEGIN holds the lock until COMMIT or ROLLBACK, so that other sessions wait for the transaction as SQL Server's locks make them.
+    public void Transaction(Sesija sesija, string naredba)
+    {
+        if (naredba == "BEGIN") Monitor.Enter(this);
+        using (var cmd = baze[sesija.Baza].CreateCommand())
+        {
+            cmd.CommandText = naredba;
+            cmd.ExecuteNonQuery();
+        }
+        sesija.Transakcija = naredba == "BEGIN";
+        if (naredba != "BEGIN") Monitor.Exit(this);
     }
 
     static List<List<string>> Split(string sql)
