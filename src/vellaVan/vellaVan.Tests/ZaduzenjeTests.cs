@@ -48,8 +48,10 @@ namespace vellaVan.Tests
 
         object Stanje(string bon) => Sql("BONOVI", "select ISNULL(SUM(Količina), 0) from STANJE where BrojSklad = 1 and SifraMat = '" + bon + "'");
 
+        // Reopens the document from the main window's list (closing it first if it is still open).
         void Ponovo()
         {
+            if (!dokument.IsDisposed) dokument.Close();
             var lista = Kontrola<DataGridView>(glavni, "dgvZaduzenja");
             Klik(lista, lista.Rows.Cast<DataGridViewRow>().Single(r => (int)r.Cells[0].Value == 1 && (int)r.Cells[1].Value == broj).Index, 2);
             dokument = Application.OpenForms.OfType<Zaduzenje>().Single();
@@ -125,8 +127,22 @@ namespace vellaVan.Tests
         public void KnjizenjeUpisujeRacuneIStanje()
         {
             decimal stanje = Convert.ToDecimal(Stanje("BON10"));
+            Dodaj("BON20", 2);
+            // A row booked before (a document left partly booked) is not booked again, whichever row is selected.
+            Sql("BONOVI", "update ZADUZENJES set Knjizeno = 1" + Gdje);
             Dodaj("BON10", 5);
             Dodaj("BON50", 1);
+            // A row that can't be booked stops the booking, and nothing of it stays.
+            Sql("BONOVI", "update ZADUZENJES set Količina = NULL" + Gdje + " and SifraMat = 'BON50'");
+            Ponovo();
+            Klik(Bonovi, 1);
+            Assert.StartsWith("Greška prilikom knjiženja: ", Gumb("btnKnjizi")[1]);
+            Assert.Equal(0, Convert.ToInt32(Sql("BONOVI", "select count(*) from RACUNI" + Gdje)));
+            Assert.Equal(stanje, Convert.ToDecimal(Stanje("BON10")));
+
+            Sql("BONOVI", "update ZADUZENJES set Količina = 1" + Gdje + " and SifraMat = 'BON50'");
+            Ponovo();
+            Klik(Bonovi, 1);
             Assert.Equal(new[] { "Želite li Knjižiti dokument?" }, Gumb("btnKnjizi"));
             Assert.Equal(2, Convert.ToInt32(Sql("BONOVI", "select count(*) from RACUNI" + Gdje + " and Stornirano = 0")));
             Assert.Equal(50m, Sql("BONOVI", "select Iznos from RACUNI" + Gdje + " and SifraMat = 'BON10'"));
@@ -144,13 +160,26 @@ namespace vellaVan.Tests
         public void StornoVracaStanjeIOtknjizava()
         {
             Dodaj("BON15", 4);
+            Dodaj("BON10", 1);
             Gumb("btnKnjizi");
             decimal stanje = Convert.ToDecimal(Stanje("BON15"));
+            // A row never booked (the selected one) doesn't stop the booked rows from being cancelled;
+            // a booked row that can't be cancelled stops the cancelling, and nothing of it stays.
+            Sql("BONOVI", "insert into ZADUZENJES values (1, 'BON20', 1, 20, 20, 'Admin', '2026-12-11', '', '', " + broj + ", 0, 0)");
+            Sql("BONOVI", "update ZADUZENJES set Količina = NULL" + Gdje + " and SifraMat = 'BON10'");
             Ponovo();
+            Klik(Bonovi, 2);
+            Assert.StartsWith("Greška prilikom storniranja: ", Gumb("btnStorno")[1]);
+            Assert.Equal(stanje, Convert.ToDecimal(Stanje("BON15")));
+            Assert.Equal(true, Sql("BONOVI", "select Knjizeno from ZADUZENJE" + Gdje));
+
+            Sql("BONOVI", "update ZADUZENJES set Količina = 1" + Gdje + " and SifraMat = 'BON10'");
+            Ponovo();
+            Klik(Bonovi, 2);
             Assert.Equal(new[] { "Želite li Stornirati dokument?" }, Gumb("btnStorno"));
-            Assert.Equal(true, Sql("BONOVI", "select Stornirano from RACUNI" + Gdje));
+            Assert.Equal(0, Convert.ToInt32(Sql("BONOVI", "select count(*) from RACUNI" + Gdje + " and Stornirano = 0")));
             Assert.Equal(stanje - 4, Convert.ToDecimal(Stanje("BON15")));
-            Assert.Equal(false, Sql("BONOVI", "select Knjizeno from ZADUZENJES" + Gdje));
+            Assert.Equal(0, Convert.ToInt32(Sql("BONOVI", "select count(*) from ZADUZENJES" + Gdje + " and Knjizeno = 1")));
             Assert.Equal(false, Sql("BONOVI", "select Knjizeno from ZADUZENJE" + Gdje));
         }
 

@@ -193,37 +193,49 @@ namespace vellaVan
 
             if (KnjiziDokument == DialogResult.Yes)
             {
-                konb.Open();
-                for (int i = 0; i < dgvBonovi.Rows.Count; i++)
+                SqlTransaction Transakcija = null;
+                try
                 {
-                    if (Convert.ToBoolean(dgvBonovi.CurrentRow.Cells[10].Value) == false)
+                    konb.Open();
+                    Transakcija = konb.BeginTransaction();
+                    for (int i = 0; i < dgvBonovi.Rows.Count; i++)
                     {
-                        SqlCommand KnjiziStavku = new SqlCommand("" +
-                        "declare @BROJSKLAD int = " + CM +
-                        " declare @SIFRAMAT nvarchar(20) = @pSifraMat" +
-                        " declare @KOLICINA money = " + dgvBonovi.Rows[i].Cells[2].Value?.ToString() +
-                        " declare @CIJENA money = " + Convert.ToInt32(dgvBonovi.Rows[i].Cells[3].Value).ToString() +
-                        " declare @UKUPNO money = @KOLICINA * @CIJENA " +
-                        "declare @OPERATER nvarchar(10) = @pOperater " +
-                        "declare @DATUM smalldatetime = '" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "' " +
-                        "declare @Broj int = " + BZ +
-                        " declare @BR int select @BR = ISNULL(max(BR), 0) + 1 from RACUNI where BrojSklad = @BROJSKLAD " +
-                        "insert into RACUNI values(@BR, @BROJSKLAD, @SIFRAMAT, @KOLICINA, @CIJENA, @UKUPNO, @OPERATER, @DATUM, @Broj, 0, '') " +
-                        "if exists(select SifraMat from STANJE where SifraMat = @SIFRAMAT and BrojSklad = @BROJSKLAD) update STANJE set Količina = Količina + @KOLICINA, Roperater = @OPERATER, Rdatum = @DATUM where SifraMat = @SIFRAMAT and BrojSklad = @BROJSKLAD else insert into STANJE values (@BROJSKLAD, @SIFRAMAT, @KOLICINA, @CIJENA, @OPERATER, @DATUM, '', '') " +
-                        "update ZADUZENJES set Knjizeno = 1 where BrojSklad = @BROJSKLAD and SifraMat = @SIFRAMAT and Broj = @Broj"
-                        , konb);
-                        KnjiziStavku.Parameters.AddWithValue("@pSifraMat", dgvBonovi.Rows[i].Cells[1].Value?.ToString() ?? "");
-                        KnjiziStavku.Parameters.AddWithValue("@pOperater", Operater ?? "");
-                        KnjiziStavku.ExecuteNonQuery();
+                        if (Convert.ToBoolean(dgvBonovi.Rows[i].Cells[10].Value) == false)
+                        {
+                            SqlCommand KnjiziStavku = new SqlCommand("" +
+                            "declare @BROJSKLAD int = " + CM +
+                            " declare @SIFRAMAT nvarchar(20) = @pSifraMat" +
+                            " declare @KOLICINA money = " + dgvBonovi.Rows[i].Cells[2].Value?.ToString() +
+                            " declare @CIJENA money = " + Convert.ToInt32(dgvBonovi.Rows[i].Cells[3].Value).ToString() +
+                            " declare @UKUPNO money = @KOLICINA * @CIJENA " +
+                            "declare @OPERATER nvarchar(10) = @pOperater " +
+                            "declare @DATUM smalldatetime = '" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "' " +
+                            "declare @Broj int = " + BZ +
+                            " declare @BR int select @BR = ISNULL(max(BR), 0) + 1 from RACUNI where BrojSklad = @BROJSKLAD " +
+                            "insert into RACUNI values(@BR, @BROJSKLAD, @SIFRAMAT, @KOLICINA, @CIJENA, @UKUPNO, @OPERATER, @DATUM, @Broj, 0, '') " +
+                            "if exists(select SifraMat from STANJE where SifraMat = @SIFRAMAT and BrojSklad = @BROJSKLAD) update STANJE set Količina = Količina + @KOLICINA, Roperater = @OPERATER, Rdatum = @DATUM where SifraMat = @SIFRAMAT and BrojSklad = @BROJSKLAD else insert into STANJE values (@BROJSKLAD, @SIFRAMAT, @KOLICINA, @CIJENA, @OPERATER, @DATUM, '', '') " +
+                            "update ZADUZENJES set Knjizeno = 1 where BrojSklad = @BROJSKLAD and SifraMat = @SIFRAMAT and Broj = @Broj"
+                            , konb, Transakcija);
+                            KnjiziStavku.Parameters.AddWithValue("@pSifraMat", dgvBonovi.Rows[i].Cells[1].Value?.ToString() ?? "");
+                            KnjiziStavku.Parameters.AddWithValue("@pOperater", Operater ?? "");
+                            KnjiziStavku.ExecuteNonQuery();
                         
+                        }
                     }
-                }
 
-                SqlCommand KnjizeniDokument = new SqlCommand("update ZADUZENJE set Knjizeno = 1, FoperaterI = @pOperater, FdatumI = '" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "' where BrojSklad = " + CM + " and Broj = " + BZ + "", konb);
-                KnjizeniDokument.Parameters.AddWithValue("@pOperater", Operater ?? "");
-                KnjizeniDokument.ExecuteNonQuery();
-                konb.Close();
-                this.Close();
+                    SqlCommand KnjizeniDokument = new SqlCommand("update ZADUZENJE set Knjizeno = 1, FoperaterI = @pOperater, FdatumI = '" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "' where BrojSklad = " + CM + " and Broj = " + BZ + "", konb, Transakcija);
+                    KnjizeniDokument.Parameters.AddWithValue("@pOperater", Operater ?? "");
+                    KnjizeniDokument.ExecuteNonQuery();
+                    Transakcija.Commit();
+                    konb.Close();
+                    this.Close();
+                }
+                catch (Exception ex)
+                {
+                    Transakcija?.Rollback();
+                    konb.Close();
+                    MessageBox.Show("Greška prilikom knjiženja: " + ex.Message, "Greška!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
             }
         }
 
@@ -316,33 +328,45 @@ namespace vellaVan
 
             if (StornirajDokument == DialogResult.Yes)
             {
-                konb.Open();
-                for (int i = 0; i < dgvBonovi.Rows.Count; i++)
+                SqlTransaction Transakcija = null;
+                try
                 {
-                    if (Convert.ToBoolean(dgvBonovi.CurrentRow.Cells[10].Value) == true)
+                    konb.Open();
+                    Transakcija = konb.BeginTransaction();
+                    for (int i = 0; i < dgvBonovi.Rows.Count; i++)
                     {
-                        SqlCommand KnjiziStavku = new SqlCommand("" +
-                        "declare @BROJSKLAD int = " + CM +
-                        " declare @SIFRAMAT nvarchar(20) = @pSifraMat" +
-                        " declare @KOLICINA money = " + dgvBonovi.Rows[i].Cells[2].Value?.ToString() +
-                        " declare @OPERATER nvarchar(10) = @pOperater " +
-                        "declare @DATUM smalldatetime = '" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "' " +
-                        "declare @Broj int = " + BZ +
-                        " update RACUNI set Stornirano = 1, Roperater = @OPERATER, Rdatum = @DATUM where BrojSklad = @BROJSKLAD and SifraMat = @SIFRAMAT and Broj = @Broj and Stornirano = 0 update STANJE set Količina = Količina - @KOLICINA, Roperater = @OPERATER, Rdatum = @DATUM where BrojSklad = @BROJSKLAD and SifraMat = @SIFRAMAT update ZADUZENJES set Knjizeno = 0, FoperaterI = @OPERATER, FdatumI = @DATUM where BrojSklad = @BROJSKLAD and SifraMat = @SIFRAMAT and Broj = @Broj" +
-                        ""
-                        , konb);
-                        KnjiziStavku.Parameters.AddWithValue("@pSifraMat", dgvBonovi.Rows[i].Cells[1].Value?.ToString() ?? "");
-                        KnjiziStavku.Parameters.AddWithValue("@pOperater", Operater ?? "");
-                        KnjiziStavku.ExecuteNonQuery();
+                        if (Convert.ToBoolean(dgvBonovi.Rows[i].Cells[10].Value) == true)
+                        {
+                            SqlCommand KnjiziStavku = new SqlCommand("" +
+                            "declare @BROJSKLAD int = " + CM +
+                            " declare @SIFRAMAT nvarchar(20) = @pSifraMat" +
+                            " declare @KOLICINA money = " + dgvBonovi.Rows[i].Cells[2].Value?.ToString() +
+                            " declare @OPERATER nvarchar(10) = @pOperater " +
+                            "declare @DATUM smalldatetime = '" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "' " +
+                            "declare @Broj int = " + BZ +
+                            " update RACUNI set Stornirano = 1, Roperater = @OPERATER, Rdatum = @DATUM where BrojSklad = @BROJSKLAD and SifraMat = @SIFRAMAT and Broj = @Broj and Stornirano = 0 update STANJE set Količina = Količina - @KOLICINA, Roperater = @OPERATER, Rdatum = @DATUM where BrojSklad = @BROJSKLAD and SifraMat = @SIFRAMAT update ZADUZENJES set Knjizeno = 0, FoperaterI = @OPERATER, FdatumI = @DATUM where BrojSklad = @BROJSKLAD and SifraMat = @SIFRAMAT and Broj = @Broj" +
+                            ""
+                            , konb, Transakcija);
+                            KnjiziStavku.Parameters.AddWithValue("@pSifraMat", dgvBonovi.Rows[i].Cells[1].Value?.ToString() ?? "");
+                            KnjiziStavku.Parameters.AddWithValue("@pOperater", Operater ?? "");
+                            KnjiziStavku.ExecuteNonQuery();
                         
+                        }
                     }
-                }
 
-                SqlCommand StorniraniDokument = new SqlCommand("update ZADUZENJE set Knjizeno = 0, FoperaterI = @pOperater, FdatumI = '" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "' where BrojSklad = " + CM + " and Broj = " + BZ + "", konb);
-                StorniraniDokument.Parameters.AddWithValue("@pOperater", Operater ?? "");
-                StorniraniDokument.ExecuteNonQuery();
-                konb.Close();
-                this.Close();
+                    SqlCommand StorniraniDokument = new SqlCommand("update ZADUZENJE set Knjizeno = 0, FoperaterI = @pOperater, FdatumI = '" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "' where BrojSklad = " + CM + " and Broj = " + BZ + "", konb, Transakcija);
+                    StorniraniDokument.Parameters.AddWithValue("@pOperater", Operater ?? "");
+                    StorniraniDokument.ExecuteNonQuery();
+                    Transakcija.Commit();
+                    konb.Close();
+                    this.Close();
+                }
+                catch (Exception ex)
+                {
+                    Transakcija?.Rollback();
+                    konb.Close();
+                    MessageBox.Show("Greška prilikom storniranja: " + ex.Message, "Greška!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
             }
         }
 
