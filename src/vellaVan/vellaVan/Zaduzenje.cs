@@ -248,7 +248,7 @@ namespace vellaVan
         private void dgvBonovi_CellMouseClick(object sender, DataGridViewCellMouseEventArgs e)
         {
             btnIzbrisiArtikal.Enabled = false;
-            if (Convert.ToBoolean(dgvBonovi.CurrentRow.Cells[10].Value) == false)
+            if (dgvBonovi.CurrentRow != null && Convert.ToBoolean(dgvBonovi.CurrentRow.Cells[10].Value) == false)
             {
                 btnIzbrisiArtikal.Enabled = true;
             }
@@ -273,7 +273,7 @@ namespace vellaVan
 
         private void dgvBonovi_CellMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
         {
-            if (Convert.ToBoolean(dgvBonovi.CurrentRow.Cells[10].Value) == false)
+            if (dgvBonovi.CurrentRow != null && Convert.ToBoolean(dgvBonovi.CurrentRow.Cells[10].Value) == false)
             {
                 btnIzbrisiArtikal.Enabled = false;
                 btnDodajArtikal.Text = "Spremi";
@@ -283,7 +283,7 @@ namespace vellaVan
                 nudKolicinaBonova.Value = Convert.ToInt32(dgvBonovi.CurrentRow.Cells[2].Value);
                 dgvBonovi.Enabled = false;
             }
-            else
+            else if (dgvBonovi.CurrentRow != null)
             {
                 MessageBox.Show("Ovaj artikal je knjižen, ne možete ga mijenjati!", "Greška!", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
