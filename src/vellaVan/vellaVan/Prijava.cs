@@ -40,9 +40,7 @@ namespace vellaVan
                     if (rez == txtLozinka.Text)
                     {
                         
-                        string prazan = "prazan";
-                        prazan = txtOperater.Text;
-                        UnosBonova una = new UnosBonova(prazan);
+                        UnosBonova una = new UnosBonova(txtOperater.Text);
                         una.Show();
                         this.Hide();
 
@@ -103,7 +101,7 @@ namespace vellaVan
 
         private void txtOperater_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
         {
-            if (e.KeyCode == Keys.Return || e.KeyCode == Keys.Return)
+            if (e.KeyCode == Keys.Return)
             {
                 try
                 {
@@ -154,7 +152,7 @@ namespace vellaVan
 
         private void txtLozinka_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.Return || e.KeyCode == Keys.Return)
+            if (e.KeyCode == Keys.Return)
             {
                 if (txtLozinka.Text != "")
                 {
