@@ -33,10 +33,10 @@ namespace vellaVan
 
                 try
                 {
-                    SqlCommand selectcount = new SqlCommand("select ISNULL(Email, '') AS Lozinka from Operateri where Ime = @ime");
-                    selectcount.Parameters.AddWithValue("@ime", txtOperater.Text);
-                    selectcount.Connection = kon;
-                    string rez = (string)selectcount.ExecuteScalar();
+                    SqlCommand selectLozinka = new SqlCommand("select ISNULL(Email, '') AS Lozinka from Operateri where Ime = @ime");
+                    selectLozinka.Parameters.AddWithValue("@ime", txtOperater.Text);
+                    selectLozinka.Connection = kon;
+                    string rez = (string)selectLozinka.ExecuteScalar();
                     if (rez == txtLozinka.Text)
                     {
                         
@@ -113,10 +113,10 @@ namespace vellaVan
                 }
                 try
                 {
-                    SqlCommand selectcount = new SqlCommand("select Ime from Operateri where Ime like @ime");
-                    selectcount.Parameters.AddWithValue("@ime", txtOperater.Text);
-                    selectcount.Connection = kon;
-                    SqlDataReader sqlReader = selectcount.ExecuteReader();
+                    SqlCommand selectOperater = new SqlCommand("select Ime from Operateri where Ime like @ime");
+                    selectOperater.Parameters.AddWithValue("@ime", txtOperater.Text);
+                    selectOperater.Connection = kon;
+                    SqlDataReader sqlReader = selectOperater.ExecuteReader();
                     if (sqlReader.HasRows)
                     {
                         while (sqlReader.Read())

@@ -337,7 +337,7 @@ namespace vellaVan
                     {
                         if (Convert.ToBoolean(dgvBonovi.Rows[i].Cells[10].Value) == true)
                         {
-                            SqlCommand KnjiziStavku = new SqlCommand("" +
+                            SqlCommand StornirajStavku = new SqlCommand("" +
                             "declare @BROJSKLAD int = " + CM +
                             " declare @SIFRAMAT nvarchar(20) = @pSifraMat" +
                             " declare @KOLICINA money = " + dgvBonovi.Rows[i].Cells[2].Value?.ToString() +
@@ -347,9 +347,9 @@ namespace vellaVan
                             " update RACUNI set Stornirano = 1, Roperater = @OPERATER, Rdatum = @DATUM where BrojSklad = @BROJSKLAD and SifraMat = @SIFRAMAT and Broj = @Broj and Stornirano = 0 update STANJE set Količina = Količina - @KOLICINA, Roperater = @OPERATER, Rdatum = @DATUM where BrojSklad = @BROJSKLAD and SifraMat = @SIFRAMAT update ZADUZENJES set Knjizeno = 0, FoperaterI = @OPERATER, FdatumI = @DATUM where BrojSklad = @BROJSKLAD and SifraMat = @SIFRAMAT and Broj = @Broj" +
                             ""
                             , konb, Transakcija);
-                            KnjiziStavku.Parameters.AddWithValue("@pSifraMat", dgvBonovi.Rows[i].Cells[1].Value?.ToString() ?? "");
-                            KnjiziStavku.Parameters.AddWithValue("@pOperater", Operater ?? "");
-                            KnjiziStavku.ExecuteNonQuery();
+                            StornirajStavku.Parameters.AddWithValue("@pSifraMat", dgvBonovi.Rows[i].Cells[1].Value?.ToString() ?? "");
+                            StornirajStavku.Parameters.AddWithValue("@pOperater", Operater ?? "");
+                            StornirajStavku.ExecuteNonQuery();
                         
                         }
                     }
@@ -418,8 +418,8 @@ namespace vellaVan
                     PdfPTable HeaderTable = new PdfPTable(1);
                     HeaderTable.TotalWidth = 525f;
                     HeaderTable.LockedWidth = true;
-                    float[] assHeadWidths = new float[] { 525f };
-                    HeaderTable.SetWidths(assHeadWidths);
+                    float[] HeaderWidths = new float[] { 525f };
+                    HeaderTable.SetWidths(HeaderWidths);
                     HeaderTable.HorizontalAlignment = Element.ALIGN_LEFT;
                     HeaderTable.SpacingBefore = 2f;
                     HeaderTable.SpacingAfter = 2f;
@@ -509,8 +509,8 @@ namespace vellaVan
                     PdfPTable TotalTable = new PdfPTable(3);
                     TotalTable.TotalWidth = 525f;
                     TotalTable.LockedWidth = true;
-                    float[] assTotalWidths = new float[] { 325f, 100f, 100f };
-                    TotalTable.SetWidths(assTotalWidths);
+                    float[] TotalWidths = new float[] { 325f, 100f, 100f };
+                    TotalTable.SetWidths(TotalWidths);
                     TotalTable.HorizontalAlignment = 0;
                     TotalTable.SpacingBefore = 2f;
                     TotalTable.SpacingAfter = 2f;
