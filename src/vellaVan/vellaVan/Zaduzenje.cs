@@ -426,8 +426,8 @@ namespace vellaVan
 
                     //Left Align Customer Details
                     PdfPCell cell = new PdfPCell(new Phrase("\"PRIMJER TRGOVINA\" D.O.O. GRAD" + Environment.NewLine + " " + ImeKom + Environment.NewLine + " Datum: " + DatDok, Font10));
-                    cell.HorizontalAlignment = 0;
-                    cell.VerticalAlignment = 5;
+                    cell.HorizontalAlignment = Element.ALIGN_LEFT;
+                    cell.VerticalAlignment = Element.ALIGN_MIDDLE;
                     cell.FixedHeight = 40f;
                     cell.BorderWidthBottom = 2f;
                     cell.BorderWidthLeft = 0.1f;
@@ -438,7 +438,7 @@ namespace vellaVan
                     // Informacije o dokumentu
                     PdfPCell cell2 = new PdfPCell(new Phrase("Prijemnica - kalkulacija broj: " + BZ + "-" + CM + "/" + System.DateTime.Now.Year + "", Font12bold));
                     cell2.HorizontalAlignment = Element.ALIGN_CENTER;
-                    cell2.VerticalAlignment = 5;
+                    cell2.VerticalAlignment = Element.ALIGN_MIDDLE;
                     cell2.FixedHeight = 55f;
                     cell2.BorderWidthBottom = 0f;
                     cell2.BorderWidthLeft = 0f;
@@ -465,7 +465,7 @@ namespace vellaVan
 
                     float[] widths = new float[] { 40f, 234f, 60f, 60f, 90f, 150f };
                     ZaduzenjeTabela.SetWidths(widths);
-                    ZaduzenjeTabela.HorizontalAlignment = 0;
+                    ZaduzenjeTabela.HorizontalAlignment = Element.ALIGN_LEFT;
                     ZaduzenjeTabela.SpacingBefore = 2f;
                     ZaduzenjeTabela.SpacingAfter = 2f;
 
@@ -474,7 +474,7 @@ namespace vellaVan
                     {
                         PdfPCell cell3 = new PdfPCell(new Phrase(table.Columns[i].ColumnName, Font10));
                         cell3.HorizontalAlignment = Element.ALIGN_CENTER;
-                        cell3.VerticalAlignment = 5;
+                        cell3.VerticalAlignment = Element.ALIGN_MIDDLE;
                         cell3.BackgroundColor = new BaseColor(211, 211, 211);
                         cell3.Padding = 7f;
                         ZaduzenjeTabela.AddCell(cell3);
@@ -486,14 +486,14 @@ namespace vellaVan
                         for (int j = 0; j < table.Columns.Count; j++)
                         {
                             PdfPCell cell4 = new PdfPCell(new Phrase(table.Rows[i][j].ToString(), Font8));
-                            cell4.HorizontalAlignment = (j == 0 ? 1
-                                : (j == 5 ? 2
-                                : (j == 3 ? 2
-                                : (j == 4 ? 2
-                                : (j == 2 ? 2
-                                : (j == 1 ? 0
-                                : 1))))));
-                            cell4.VerticalAlignment = 5;
+                            cell4.HorizontalAlignment = (j == 0 ? Element.ALIGN_CENTER
+                                : (j == 5 ? Element.ALIGN_RIGHT
+                                : (j == 3 ? Element.ALIGN_RIGHT
+                                : (j == 4 ? Element.ALIGN_RIGHT
+                                : (j == 2 ? Element.ALIGN_RIGHT
+                                : (j == 1 ? Element.ALIGN_LEFT
+                                : Element.ALIGN_CENTER))))));
+                            cell4.VerticalAlignment = Element.ALIGN_MIDDLE;
                             cell4.BorderWidthLeft = 0f;
                             cell4.BorderWidthRight = 0f;
                             cell4.BorderWidthTop = 0f;
@@ -511,7 +511,7 @@ namespace vellaVan
                     TotalTable.LockedWidth = true;
                     float[] TotalWidths = new float[] { 325f, 100f, 100f };
                     TotalTable.SetWidths(TotalWidths);
-                    TotalTable.HorizontalAlignment = 0;
+                    TotalTable.HorizontalAlignment = Element.ALIGN_LEFT;
                     TotalTable.SpacingBefore = 2f;
                     TotalTable.SpacingAfter = 2f;
 
@@ -525,8 +525,8 @@ namespace vellaVan
                     TotalTable.AddCell(TotalCell00);
                     
                     PdfPCell TotalCell01 = new PdfPCell(new Phrase("Ukupno:", Font8));
-                    TotalCell01.HorizontalAlignment = 0;
-                    TotalCell01.VerticalAlignment = 5;
+                    TotalCell01.HorizontalAlignment = Element.ALIGN_LEFT;
+                    TotalCell01.VerticalAlignment = Element.ALIGN_MIDDLE;
                     TotalCell01.BackgroundColor = new BaseColor(211, 211, 211);
                     TotalCell01.BorderWidthBottom = 0.1f;
                     TotalCell01.BorderWidthLeft = 0f;
@@ -535,8 +535,8 @@ namespace vellaVan
                     TotalTable.AddCell(TotalCell01);
 
                     PdfPCell TotalCell02 = new PdfPCell(new Phrase(decimal.Parse(BonTotal.ToString()).ToString("n2") + "KM", Font8));
-                    TotalCell02.HorizontalAlignment = 2;
-                    TotalCell02.VerticalAlignment = 5;
+                    TotalCell02.HorizontalAlignment = Element.ALIGN_RIGHT;
+                    TotalCell02.VerticalAlignment = Element.ALIGN_MIDDLE;
                     TotalCell02.BackgroundColor = new BaseColor(211, 211, 211);
                     TotalCell02.BorderWidthBottom = 0.1f;
                     TotalCell02.BorderWidthLeft = 0f;
@@ -546,8 +546,8 @@ namespace vellaVan
 
                     TotalTable.AddCell(TotalCell00);
                     PdfPCell TotalCell11 = new PdfPCell(new Phrase("", Font8));
-                    TotalCell11.HorizontalAlignment = 0;
-                    TotalCell11.VerticalAlignment = 5;
+                    TotalCell11.HorizontalAlignment = Element.ALIGN_LEFT;
+                    TotalCell11.VerticalAlignment = Element.ALIGN_MIDDLE;
                     TotalCell11.BackgroundColor = new BaseColor(211, 211, 211);
                     TotalCell11.BorderWidthBottom = 0.1f;
                     TotalCell11.BorderWidthLeft = 0f;
@@ -556,8 +556,8 @@ namespace vellaVan
                     TotalTable.AddCell(TotalCell11);
 
                     PdfPCell TotalCell12 = new PdfPCell(new Phrase("", Font8));
-                    TotalCell12.HorizontalAlignment = 2;
-                    TotalCell12.VerticalAlignment = 5;
+                    TotalCell12.HorizontalAlignment = Element.ALIGN_RIGHT;
+                    TotalCell12.VerticalAlignment = Element.ALIGN_MIDDLE;
                     TotalCell12.BackgroundColor = new BaseColor(211, 211, 211);
                     TotalCell12.BorderWidthBottom = 0.1f;
                     TotalCell12.BorderWidthLeft = 0f;
@@ -567,8 +567,8 @@ namespace vellaVan
 
                     TotalTable.AddCell(TotalCell00);
                     PdfPCell TotalCell21 = new PdfPCell(new Phrase("", Font8));
-                    TotalCell21.HorizontalAlignment = 0;
-                    TotalCell21.VerticalAlignment = 5;
+                    TotalCell21.HorizontalAlignment = Element.ALIGN_LEFT;
+                    TotalCell21.VerticalAlignment = Element.ALIGN_MIDDLE;
                     TotalCell21.BackgroundColor = new BaseColor(211, 211, 211);
                     TotalCell21.BorderWidthBottom = 0.1f;
                     TotalCell21.BorderWidthLeft = 0f;
@@ -577,8 +577,8 @@ namespace vellaVan
                     TotalTable.AddCell(TotalCell21);
 
                     PdfPCell TotalCell22 = new PdfPCell(new Phrase("", Font8));
-                    TotalCell22.HorizontalAlignment = 2;
-                    TotalCell22.VerticalAlignment = 5;
+                    TotalCell22.HorizontalAlignment = Element.ALIGN_RIGHT;
+                    TotalCell22.VerticalAlignment = Element.ALIGN_MIDDLE;
                     TotalCell22.BackgroundColor = new BaseColor(211, 211, 211);
                     TotalCell22.BorderWidthBottom = 0.1f;
                     TotalCell22.BorderWidthLeft = 0f;
@@ -588,8 +588,8 @@ namespace vellaVan
 
                     TotalTable.AddCell(TotalCell00);
                     PdfPCell TotalCell31 = new PdfPCell(new Phrase("", Font8));
-                    TotalCell31.HorizontalAlignment = 0;
-                    TotalCell31.VerticalAlignment = 5;
+                    TotalCell31.HorizontalAlignment = Element.ALIGN_LEFT;
+                    TotalCell31.VerticalAlignment = Element.ALIGN_MIDDLE;
                     TotalCell31.BackgroundColor = new BaseColor(211, 211, 211);
                     TotalCell31.BorderWidthBottom = 0.1f;
                     TotalCell31.BorderWidthLeft = 0f;
@@ -598,8 +598,8 @@ namespace vellaVan
                     TotalTable.AddCell(TotalCell31);
 
                     PdfPCell TotalCell32 = new PdfPCell(new Phrase("", Font8));
-                    TotalCell32.HorizontalAlignment = 2;
-                    TotalCell32.VerticalAlignment = 5;
+                    TotalCell32.HorizontalAlignment = Element.ALIGN_RIGHT;
+                    TotalCell32.VerticalAlignment = Element.ALIGN_MIDDLE;
                     TotalCell32.BackgroundColor = new BaseColor(211, 211, 211);
                     TotalCell32.BorderWidthBottom = 0.1f;
                     TotalCell32.BorderWidthLeft = 0f;
