@@ -155,7 +155,7 @@ namespace vellaVan
                     PostaviStavku.Parameters.AddWithValue("@pSifraMat", cbVrstaBona.Text);
                     PostaviStavku.Parameters.AddWithValue("@pOperater", Operater ?? "");
                     try { konb.Open(); } catch (Exception ex) { MessageBox.Show("Greška u konekciji: " + ex, "Greška!", MessageBoxButtons.OK, MessageBoxIcon.Error); }
-                    try { PostaviStavku.ExecuteNonQuery(); } catch (Exception ex) { Clipboard.SetText(PostaviStavku.CommandText.ToString()); MessageBox.Show("Greška prilikom unosa ili izmjene stavke: " + ex, "Greška!", MessageBoxButtons.OK, MessageBoxIcon.Error); }
+                    try { PostaviStavku.ExecuteNonQuery(); } catch (Exception ex) { Clipboard.SetText(PostaviStavku.CommandText); MessageBox.Show("Greška prilikom unosa ili izmjene stavke: " + ex, "Greška!", MessageBoxButtons.OK, MessageBoxIcon.Error); }
                     try { konb.Close(); } catch (Exception ex) { MessageBox.Show("Greška u konekciji: " + ex, "Greška!", MessageBoxButtons.OK, MessageBoxIcon.Error); }
                     this.OsvjeziSpisakBonova();
                 }
@@ -265,7 +265,7 @@ namespace vellaVan
             {
                 SqlCommand IzbrisiStavku = new SqlCommand("delete from ZADUZENJES where Broj = " + BZ + " and BrojSklad = " + CM + " and SifraMat = @pSifraMat", konb);
                 IzbrisiStavku.Parameters.AddWithValue("@pSifraMat", dgvBonovi.CurrentRow.Cells[1].Value.ToString());
-                Clipboard.SetText(IzbrisiStavku.CommandText.ToString());
+                Clipboard.SetText(IzbrisiStavku.CommandText);
                 try { konb.Open(); IzbrisiStavku.ExecuteNonQuery(); konb.Close(); } catch (Exception ex) { MessageBox.Show("Greška Query ili u konekciji: " + ex, "Greška!", MessageBoxButtons.OK, MessageBoxIcon.Error); }
                 this.OsvjeziSpisakBonova();
             }
